@@ -1,0 +1,258 @@
+using System;
+using System.IO;
+
+using ExprParser;
+using BpNT;
+namespace ExprParserSyledor
+{
+	public static class ExprParserEvaluate
+	{
+		/// <summary>
+		/// Evaluates the filter tree recursively against one record and returns whether it matches.
+		/// </summary>
+		public static bool checkExpression(IAutoFields data, ExprParser.ExprAST ast)
+		{
+			switch (ast.op)
+			{
+				case ExprASTOps.OP_ALL:
+				case ExprASTOps.OP_INT:
+				case ExprASTOps.OP_DOUBLE:
+				case ExprASTOps.OP_STRING:
+				case ExprASTOps.OP_DATE:
+				case ExprASTOps.OP_EXPR_OR_FIELD:
+					// Literal and field nodes are only valid as operands and are never evaluated
+					// directly as predicates.
+					throw new ArgumentException();
+				case ExprASTOps.OP_AND:
+					// AND and OR short-circuit, so the right subtree is skipped and may hold an
+					// unsupported operator without throwing.
+					return checkExpression(data, ast.d1) && checkExpression(data, ast.d2);
+				case ExprASTOps.OP_OR:
+					return checkExpression(data, ast.d1) || checkExpression(data, ast.d2);
+				case ExprASTOps.OP_NOT:
+					return !checkExpression(data, ast.d1);
+				case ExprASTOps.OP_ALWAYSTRUE:
+					return true;
+				case ExprASTOps.OP_NULL:
+					return FieldIsNull(data, ast.d1.strParam);
+				case ExprASTOps.OP_NOTNULL:
+					return !FieldIsNull(data, ast.d1.strParam);
+				case ExprASTOps.OP_EMPTY:
+					if (FieldIsNull(data, ast.d1.strParam))
+					{
+						return true;
+					}
+					object o1 = data[ast.d1.strParam].AsVariant;
+					// Only null or the empty string count as empty. Whitespace or a non-string
+					// value such as 0 does not.
+					return o1 is string oo1 && oo1 == "";
+				case ExprASTOps.OP_NOTEMPTY:
+					if (FieldIsNull(data, ast.d1.strParam))
+					{
+						return false;
+					}
+					object o2 = data[ast.d1.strParam].AsVariant;
+					// A non-string value yields null from "as", which differs from "", so any
+					// non-null non-string field counts as not empty.
+					return (o2 as string) != "";
+				case ExprASTOps.OP_EQ:
+					if (FieldIsNull(data, ast.d1.strParam))
+					{
+						return false;
+					}
+					object od = data[ast.d1.strParam].AsVariant;
+					switch (ast.d2.op)
+					{
+						case ExprASTOps.OP_INT:
+							// A boolean field is compared by truthiness: any nonzero literal
+							// matches true and zero matches false. For example, "flag = 5" matches
+							// a true field.
+							if (od is bool oob)
+							{
+								return oob == (ast.d2.intParam != 0);
+							}
+							// The field's runtime type is only known at run time, so the dynamic
+							// binder picks the operator. Comparing against an incompatible type
+							// can throw a RuntimeBinderException.
+							return od == (dynamic)ast.d2.intParam;
+						case ExprASTOps.OP_DOUBLE:
+							return od == (dynamic)ast.d2.doubleParam;
+						case ExprASTOps.OP_STRING:
+							return od == (dynamic)ast.d2.strParam;
+						case ExprASTOps.OP_DATE:
+						// A right-hand operand tagged as date or expression/field is compared
+						// against dateParam.
+						case ExprASTOps.OP_EXPR_OR_FIELD:
+							return od == (dynamic)ast.d2.dateParam;
+						default:
+							throw new InvalidDataException();
+					}
+				case ExprASTOps.OP_NE:
+					// A null field counts as different from every literal, so NE is not the exact
+					// negation of EQ for null fields. Both "x = 1" and "x <> 1" evaluate false and
+					// true respectively when x is null.
+					if (FieldIsNull(data, ast.d1.strParam))
+					{
+						return true;
+					}
+					object od1 = data[ast.d1.strParam].AsVariant;
+					switch (ast.d2.op)
+					{
+						case ExprASTOps.OP_INT:
+							if (od1 is bool oob)
+							{
+								return oob != (ast.d2.intParam != 0);
+							}
+							return od1 != (dynamic)ast.d2.intParam;
+						case ExprASTOps.OP_DOUBLE:
+							return od1 != (dynamic)ast.d2.doubleParam;
+						case ExprASTOps.OP_STRING:
+							return od1 != (dynamic)ast.d2.strParam;
+						case ExprASTOps.OP_DATE:
+						case ExprASTOps.OP_EXPR_OR_FIELD:
+							return od1 != (dynamic)ast.d2.dateParam;
+						default:
+							throw new InvalidDataException();
+					}
+				case ExprASTOps.OP_GT:
+					// Null fields fail every ordering and text test, so such filters never match
+					// missing values.
+					if (FieldIsNull(data, ast.d1.strParam))
+					{
+						return false;
+					}
+					switch (ast.d2.op)
+					{
+						case ExprASTOps.OP_INT:
+							return data[ast.d1.strParam].AsVariant > (dynamic)ast.d2.intParam;
+						case ExprASTOps.OP_DOUBLE:
+							return data[ast.d1.strParam].AsVariant > (dynamic)ast.d2.doubleParam;
+						case ExprASTOps.OP_STRING:
+							return data[ast.d1.strParam].AsVariant > (dynamic)ast.d2.strParam;
+						case ExprASTOps.OP_DATE:
+						case ExprASTOps.OP_EXPR_OR_FIELD:
+							return data[ast.d1.strParam].AsVariant > (dynamic)ast.d2.dateParam;
+						default:
+							throw new InvalidDataException();
+					}
+				case ExprASTOps.OP_LT:
+					if (FieldIsNull(data, ast.d1.strParam))
+					{
+						return false;
+					}
+					switch (ast.d2.op)
+					{
+						case ExprASTOps.OP_INT:
+							return data[ast.d1.strParam].AsVariant < (dynamic)ast.d2.intParam;
+						case ExprASTOps.OP_DOUBLE:
+							return data[ast.d1.strParam].AsVariant < (dynamic)ast.d2.doubleParam;
+						case ExprASTOps.OP_STRING:
+							return data[ast.d1.strParam].AsVariant < (dynamic)ast.d2.strParam;
+						case ExprASTOps.OP_DATE:
+						case ExprASTOps.OP_EXPR_OR_FIELD:
+							return data[ast.d1.strParam].AsVariant < (dynamic)ast.d2.dateParam;
+						default:
+							throw new InvalidDataException();
+					}
+				case ExprASTOps.OP_GE:
+					if (FieldIsNull(data, ast.d1.strParam))
+					{
+						return false;
+					}
+					switch (ast.d2.op)
+					{
+						case ExprASTOps.OP_INT:
+							return data[ast.d1.strParam].AsVariant >= (dynamic)ast.d2.intParam;
+						case ExprASTOps.OP_DOUBLE:
+							return data[ast.d1.strParam].AsVariant >= (dynamic)ast.d2.doubleParam;
+						case ExprASTOps.OP_STRING:
+							return data[ast.d1.strParam].AsVariant >= (dynamic)ast.d2.strParam;
+						case ExprASTOps.OP_DATE:
+						case ExprASTOps.OP_EXPR_OR_FIELD:
+							return data[ast.d1.strParam].AsVariant >= (dynamic)ast.d2.dateParam;
+						default:
+							throw new InvalidDataException();
+					}
+				case ExprASTOps.OP_LE:
+					if (FieldIsNull(data, ast.d1.strParam))
+					{
+						return false;
+					}
+					switch (ast.d2.op)
+					{
+						case ExprASTOps.OP_INT:
+							return data[ast.d1.strParam].AsVariant <= (dynamic)ast.d2.intParam;
+						case ExprASTOps.OP_DOUBLE:
+							return data[ast.d1.strParam].AsVariant <= (dynamic)ast.d2.doubleParam;
+						case ExprASTOps.OP_STRING:
+							return data[ast.d1.strParam].AsVariant <= (dynamic)ast.d2.strParam;
+						// Unlike GT, LT and GE, this switch has no OP_EXPR_OR_FIELD case, so such
+						// an operand reaches the default branch and throws InvalidDataException.
+						case ExprASTOps.OP_DATE:
+							return data[ast.d1.strParam].AsVariant <= (dynamic)ast.d2.dateParam;
+						default:
+							throw new InvalidDataException();
+					}
+				case ExprASTOps.OP_STARTSWITH:
+					if (FieldIsNull(data, ast.d1.strParam))
+					{
+						return false;
+					}
+					switch (ast.d2.op)
+					{
+						case ExprASTOps.OP_STRING:
+							return data[ast.d1.strParam].AsString.StartsWith(ast.d2.strParam, StringComparison.InvariantCulture);
+						default:
+							throw new InvalidDataException();
+					}
+				case ExprASTOps.OP_ENDSWITH:
+					if (FieldIsNull(data, ast.d1.strParam))
+					{
+						return false;
+					}
+					switch (ast.d2.op)
+					{
+						case ExprASTOps.OP_STRING:
+							return data[ast.d1.strParam].AsString.EndsWith(ast.d2.strParam, StringComparison.InvariantCulture);
+						default:
+							throw new InvalidDataException();
+					}
+				case ExprASTOps.OP_CONTAINS:
+					if (FieldIsNull(data, ast.d1.strParam))
+					{
+						return false;
+					}
+					switch (ast.d2.op)
+					{
+						case ExprASTOps.OP_STRING:
+							// Contains uses ordinal comparison, while StartsWith and EndsWith use
+							// the invariant culture, so results can differ for the same text.
+							return data[ast.d1.strParam].AsString.Contains(ast.d2.strParam);
+						default:
+							throw new InvalidDataException();
+					}
+				case ExprASTOps.OP_LIKE:
+				case ExprASTOps.OP_NOTLIKE:
+					throw new NotSupportedException();
+				default:
+					throw new ArgumentOutOfRangeException();
+			}
+		}
+
+		/// <summary>
+		/// A field is treated as null when the wrapper reports IsNull or its variant is null or
+		/// DBNull. Every operator relies on this check before reading the value.
+		/// </summary>
+		private static bool FieldIsNull(IAutoFields data, string name)
+		{
+			var fieldval = data[name];
+			if (fieldval.IsNull)
+			{
+				return true;
+			}
+
+			var v = fieldval.AsVariant;
+			return ((v == null) || (v is System.DBNull));
+		}
+	}
+}
