@@ -14,30 +14,30 @@ namespace ExprParserSyledor
 		{
 			switch (ast.op)
 			{
-				case ExprASTOps.OP_ALL:
-				case ExprASTOps.OP_INT:
-				case ExprASTOps.OP_DOUBLE:
-				case ExprASTOps.OP_STRING:
-				case ExprASTOps.OP_DATE:
-				case ExprASTOps.OP_EXPR_OR_FIELD:
+				case ExprASTOps.FieldName:
+				case ExprASTOps.IntValue:
+				case ExprASTOps.FloatValue:
+				case ExprASTOps.StringValue:
+				case ExprASTOps.DateValue:
+				case ExprASTOps.DateTimeValue:
 					// Literal and field nodes are only valid as operands and are never evaluated
 					// directly as predicates.
 					throw new ArgumentException();
-				case ExprASTOps.OP_AND:
+				case ExprASTOps.ANDExpr:
 					// AND and OR short-circuit, so the right subtree is skipped and may hold an
 					// unsupported operator without throwing.
 					return checkExpression(data, ast.d1) && checkExpression(data, ast.d2);
-				case ExprASTOps.OP_OR:
+				case ExprASTOps.ORExpr:
 					return checkExpression(data, ast.d1) || checkExpression(data, ast.d2);
-				case ExprASTOps.OP_NOT:
+				case ExprASTOps.NotExpr:
 					return !checkExpression(data, ast.d1);
-				case ExprASTOps.OP_ALWAYSTRUE:
+				case ExprASTOps.tautology:
 					return true;
-				case ExprASTOps.OP_NULL:
+				case ExprASTOps.isNull:
 					return FieldIsNull(data, ast.d1.strParam);
-				case ExprASTOps.OP_NOTNULL:
+				case ExprASTOps.isNotNull:
 					return !FieldIsNull(data, ast.d1.strParam);
-				case ExprASTOps.OP_EMPTY:
+				case ExprASTOps.IsNullOrEmpty:
 					if (FieldIsNull(data, ast.d1.strParam))
 					{
 						return true;
@@ -46,7 +46,7 @@ namespace ExprParserSyledor
 					// Only null or the empty string count as empty. Whitespace or a non-string
 					// value such as 0 does not.
 					return o1 is string oo1 && oo1 == "";
-				case ExprASTOps.OP_NOTEMPTY:
+				case ExprASTOps.NotIsNullOrEmpty:
 					if (FieldIsNull(data, ast.d1.strParam))
 					{
 						return false;
@@ -55,15 +55,15 @@ namespace ExprParserSyledor
 					// A non-string value yields null from "as", which differs from "", so any
 					// non-null non-string field counts as not empty.
 					return (o2 as string) != "";
-				case ExprASTOps.OP_EQ:
+				case ExprASTOps.Equals:
 					if (FieldIsNull(data, ast.d1.strParam))
 					{
 						return false;
 					}
-					object od = data[ast.d1.strParam].AsVariant;
+					dynamic od = data[ast.d1.strParam].AsVariant;
 					switch (ast.d2.op)
 					{
-						case ExprASTOps.OP_INT:
+						case ExprASTOps.IntValue:
 							// A boolean field is compared by truthiness: any nonzero literal
 							// matches true and zero matches false. For example, "flag = 5" matches
 							// a true field.
@@ -75,19 +75,18 @@ namespace ExprParserSyledor
 							// binder picks the operator. Comparing against an incompatible type
 							// can throw a RuntimeBinderException.
 							return od == (dynamic)ast.d2.intParam;
-						case ExprASTOps.OP_DOUBLE:
+						case ExprASTOps.FloatValue:
 							return od == (dynamic)ast.d2.doubleParam;
-						case ExprASTOps.OP_STRING:
+						case ExprASTOps.StringValue:
 							return od == (dynamic)ast.d2.strParam;
-						case ExprASTOps.OP_DATE:
-						// A right-hand operand tagged as date or expression/field is compared
-						// against dateParam.
-						case ExprASTOps.OP_EXPR_OR_FIELD:
+						case ExprASTOps.DateValue:
+						// A date or date-time operand is compared against dateParam.
+						case ExprASTOps.DateTimeValue:
 							return od == (dynamic)ast.d2.dateParam;
 						default:
 							throw new InvalidDataException();
 					}
-				case ExprASTOps.OP_NE:
+				case ExprASTOps.NotEquals:
 					// A null field counts as different from every literal, so NE is not the exact
 					// negation of EQ for null fields. Both "x = 1" and "x <> 1" evaluate false and
 					// true respectively when x is null.
@@ -95,26 +94,26 @@ namespace ExprParserSyledor
 					{
 						return true;
 					}
-					object od1 = data[ast.d1.strParam].AsVariant;
+					dynamic od1 = data[ast.d1.strParam].AsVariant;
 					switch (ast.d2.op)
 					{
-						case ExprASTOps.OP_INT:
+						case ExprASTOps.IntValue:
 							if (od1 is bool oob)
 							{
 								return oob != (ast.d2.intParam != 0);
 							}
 							return od1 != (dynamic)ast.d2.intParam;
-						case ExprASTOps.OP_DOUBLE:
+						case ExprASTOps.FloatValue:
 							return od1 != (dynamic)ast.d2.doubleParam;
-						case ExprASTOps.OP_STRING:
+						case ExprASTOps.StringValue:
 							return od1 != (dynamic)ast.d2.strParam;
-						case ExprASTOps.OP_DATE:
-						case ExprASTOps.OP_EXPR_OR_FIELD:
+						case ExprASTOps.DateValue:
+						case ExprASTOps.DateTimeValue:
 							return od1 != (dynamic)ast.d2.dateParam;
 						default:
 							throw new InvalidDataException();
 					}
-				case ExprASTOps.OP_GT:
+				case ExprASTOps.GreaterThan:
 					// Null fields fail every ordering and text test, so such filters never match
 					// missing values.
 					if (FieldIsNull(data, ast.d1.strParam))
@@ -123,116 +122,115 @@ namespace ExprParserSyledor
 					}
 					switch (ast.d2.op)
 					{
-						case ExprASTOps.OP_INT:
+						case ExprASTOps.IntValue:
 							return data[ast.d1.strParam].AsVariant > (dynamic)ast.d2.intParam;
-						case ExprASTOps.OP_DOUBLE:
+						case ExprASTOps.FloatValue:
 							return data[ast.d1.strParam].AsVariant > (dynamic)ast.d2.doubleParam;
-						case ExprASTOps.OP_STRING:
+						case ExprASTOps.StringValue:
 							return data[ast.d1.strParam].AsVariant > (dynamic)ast.d2.strParam;
-						case ExprASTOps.OP_DATE:
-						case ExprASTOps.OP_EXPR_OR_FIELD:
+						case ExprASTOps.DateValue:
+						case ExprASTOps.DateTimeValue:
 							return data[ast.d1.strParam].AsVariant > (dynamic)ast.d2.dateParam;
 						default:
 							throw new InvalidDataException();
 					}
-				case ExprASTOps.OP_LT:
+				case ExprASTOps.LessThan:
 					if (FieldIsNull(data, ast.d1.strParam))
 					{
 						return false;
 					}
 					switch (ast.d2.op)
 					{
-						case ExprASTOps.OP_INT:
+						case ExprASTOps.IntValue:
 							return data[ast.d1.strParam].AsVariant < (dynamic)ast.d2.intParam;
-						case ExprASTOps.OP_DOUBLE:
+						case ExprASTOps.FloatValue:
 							return data[ast.d1.strParam].AsVariant < (dynamic)ast.d2.doubleParam;
-						case ExprASTOps.OP_STRING:
+						case ExprASTOps.StringValue:
 							return data[ast.d1.strParam].AsVariant < (dynamic)ast.d2.strParam;
-						case ExprASTOps.OP_DATE:
-						case ExprASTOps.OP_EXPR_OR_FIELD:
+						case ExprASTOps.DateValue:
+						case ExprASTOps.DateTimeValue:
 							return data[ast.d1.strParam].AsVariant < (dynamic)ast.d2.dateParam;
 						default:
 							throw new InvalidDataException();
 					}
-				case ExprASTOps.OP_GE:
+				case ExprASTOps.GreaterEqual:
 					if (FieldIsNull(data, ast.d1.strParam))
 					{
 						return false;
 					}
 					switch (ast.d2.op)
 					{
-						case ExprASTOps.OP_INT:
+						case ExprASTOps.IntValue:
 							return data[ast.d1.strParam].AsVariant >= (dynamic)ast.d2.intParam;
-						case ExprASTOps.OP_DOUBLE:
+						case ExprASTOps.FloatValue:
 							return data[ast.d1.strParam].AsVariant >= (dynamic)ast.d2.doubleParam;
-						case ExprASTOps.OP_STRING:
+						case ExprASTOps.StringValue:
 							return data[ast.d1.strParam].AsVariant >= (dynamic)ast.d2.strParam;
-						case ExprASTOps.OP_DATE:
-						case ExprASTOps.OP_EXPR_OR_FIELD:
+						case ExprASTOps.DateValue:
+						case ExprASTOps.DateTimeValue:
 							return data[ast.d1.strParam].AsVariant >= (dynamic)ast.d2.dateParam;
 						default:
 							throw new InvalidDataException();
 					}
-				case ExprASTOps.OP_LE:
+				case ExprASTOps.LessEqual:
 					if (FieldIsNull(data, ast.d1.strParam))
 					{
 						return false;
 					}
 					switch (ast.d2.op)
 					{
-						case ExprASTOps.OP_INT:
+						case ExprASTOps.IntValue:
 							return data[ast.d1.strParam].AsVariant <= (dynamic)ast.d2.intParam;
-						case ExprASTOps.OP_DOUBLE:
+						case ExprASTOps.FloatValue:
 							return data[ast.d1.strParam].AsVariant <= (dynamic)ast.d2.doubleParam;
-						case ExprASTOps.OP_STRING:
+						case ExprASTOps.StringValue:
 							return data[ast.d1.strParam].AsVariant <= (dynamic)ast.d2.strParam;
-						// Unlike GT, LT and GE, this switch has no OP_EXPR_OR_FIELD case, so such
-						// an operand reaches the default branch and throws InvalidDataException.
-						case ExprASTOps.OP_DATE:
+						case ExprASTOps.DateValue:
+						case ExprASTOps.DateTimeValue:
 							return data[ast.d1.strParam].AsVariant <= (dynamic)ast.d2.dateParam;
 						default:
 							throw new InvalidDataException();
 					}
-				case ExprASTOps.OP_STARTSWITH:
+				case ExprASTOps.BeginsWith:
 					if (FieldIsNull(data, ast.d1.strParam))
 					{
 						return false;
 					}
 					switch (ast.d2.op)
 					{
-						case ExprASTOps.OP_STRING:
+						case ExprASTOps.StringValue:
 							return data[ast.d1.strParam].AsString.StartsWith(ast.d2.strParam, StringComparison.InvariantCulture);
 						default:
 							throw new InvalidDataException();
 					}
-				case ExprASTOps.OP_ENDSWITH:
+				case ExprASTOps.EndsWith:
 					if (FieldIsNull(data, ast.d1.strParam))
 					{
 						return false;
 					}
 					switch (ast.d2.op)
 					{
-						case ExprASTOps.OP_STRING:
+						case ExprASTOps.StringValue:
 							return data[ast.d1.strParam].AsString.EndsWith(ast.d2.strParam, StringComparison.InvariantCulture);
 						default:
 							throw new InvalidDataException();
 					}
-				case ExprASTOps.OP_CONTAINS:
+				case ExprASTOps.Contains:
 					if (FieldIsNull(data, ast.d1.strParam))
 					{
 						return false;
 					}
 					switch (ast.d2.op)
 					{
-						case ExprASTOps.OP_STRING:
+						case ExprASTOps.StringValue:
 							// Contains uses ordinal comparison, while StartsWith and EndsWith use
 							// the invariant culture, so results can differ for the same text.
 							return data[ast.d1.strParam].AsString.Contains(ast.d2.strParam);
 						default:
 							throw new InvalidDataException();
 					}
-				case ExprASTOps.OP_LIKE:
-				case ExprASTOps.OP_NOTLIKE:
+				case ExprASTOps.Like:
+				case ExprASTOps.NotLike:
 					throw new NotSupportedException();
 				default:
 					throw new ArgumentOutOfRangeException();
