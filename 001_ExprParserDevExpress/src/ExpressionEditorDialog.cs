@@ -93,16 +93,16 @@ namespace ExprParserDevExpress {
             // builds them.
             if (e.MenuType == FilterControlMenuType.Clause) {
                 ClauseNode node = e.CurrentNode as ClauseNode;
-                // Text fields lose the empty and contains checks. Their null checks depend on
+                // Text fields lose the empty and contains checks. Their like checks depend on
                 // showLike.
                 if (node.Property.Type == typeof(string)) {
                     //Remove null or empty checks
                     DevExpress.Utils.Menu.DXMenuItem IsNullOrEmpty = e.Menu.Find(ClauseType.IsNullOrEmpty);
                     DevExpress.Utils.Menu.DXMenuItem IsNotNullOrEmpty = e.Menu.Find(ClauseType.IsNotNullOrEmpty);
 
-                    // null checks, only offered together with like
-                    DevExpress.Utils.Menu.DXMenuItem IsNull = e.Menu.Find(ClauseType.IsNull);
-                    DevExpress.Utils.Menu.DXMenuItem IsNotNull = e.Menu.Find(ClauseType.IsNotNull);
+                    // like checks, only offered when showLike is set
+                    DevExpress.Utils.Menu.DXMenuItem Like = e.Menu.Find(ClauseType.Like);
+                    DevExpress.Utils.Menu.DXMenuItem NotLike = e.Menu.Find(ClauseType.NotLike);
 
                     //Remove contains
                     DevExpress.Utils.Menu.DXMenuItem AnySubString = e.Menu.Find(ClauseType.Contains);
@@ -118,9 +118,9 @@ namespace ExprParserDevExpress {
                             || thisItem.Equals(NotAnySubString)) {
                             thisItem.Visible = false;
                         }
-                        // Null tests on text fields are offered only when showLike is set.
+                        // Like tests on text fields are offered only when showLike is set.
                         if (showLike == false) {
-                            if (thisItem.Equals(IsNull)|| thisItem.Equals(IsNotNull)) {
+                            if (thisItem.Equals(Like)|| thisItem.Equals(NotLike)) {
                                 thisItem.Visible = false;
                             }
                         }

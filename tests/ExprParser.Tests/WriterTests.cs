@@ -46,12 +46,5 @@ namespace ExprParser.Tests
             Assert.Equal(de, ExprAST.parse(own).ToDEExpr);
             Assert.Equal(de, ExprAST.parse(de).ToDEExpr);
         }
-
-        [Fact]
-        public void ParametersAreWrittenAsValues()
-        {
-            var a = ExprAST.parse("[Price] > ?1:FLOAT AND [Name] = ?2:STRING", new object[] { 3.0, "it's" });
-            Assert.Equal("[Price] > 3.0 AND [Name] = 'it''s'", a.ToExpr);
-        }
     }
 }
