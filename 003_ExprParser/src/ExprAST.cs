@@ -61,9 +61,7 @@ namespace ExprParser
                 case ExprASTOps.FieldName: return "[" + strParam + "]";
                 case ExprASTOps.StringValue: return "'" + strParam.Replace("'", "''") + "'";
                 case ExprASTOps.IntValue: return intParam.ToString(inv);
-                case ExprASTOps.FloatValue:
-                    string f = doubleParam.ToString("R", inv);
-                    return f.IndexOfAny(new[] { '.', 'E' }) < 0 ? f + ".0" : f;
+                case ExprASTOps.FloatValue: return doubleParam.ToString("0.0###################", inv);
                 case ExprASTOps.DateValue:
                     return de ? dateParam.Value.ToString("#yyyy-MM-dd#", inv) : dateParam.Value.ToString("\\'dd.MM.yyyy\\'\\d", inv);
                 case ExprASTOps.DateTimeValue:

@@ -11,7 +11,7 @@ namespace ExprParser.Tests
             new object[] { "[Created] >= '31.01.2024'd", "[Created] >= #2024-01-31#" },
             new object[] { "[Created] <= '31.01.2024 13:45:00'd", "[Created] <= #2024-01-31 13:45:00#" },
             new object[] { "TRUE", "True" },
-            new object[] { "[A] = 1 AND ([B] = 2.0 OR NOT ([C] <> -3 AND [D] > 4.5))", "[A] = 1 And ([B] = 2.0 Or Not ([C] <> -3 And [D] > 4.5))" },
+            new object[] { "[A] = 1 AND ([B] = 2.0 OR NOT ([C] <> -3 AND [D] > 0.00001))", "[A] = 1 And ([B] = 2.0 Or Not ([C] <> -3 And [D] > 0.00001))" },
             new object[] { "[A] < 1 AND [B] <= 2 OR NOT [C] IS NULL", "[A] < 1 And [B] <= 2 Or Not [C] Is Null" },
             new object[] { "[Name] = 'Sm'*", "StartsWith([Name], 'Sm')" },
             new object[] { "[Name] = *'th'", "EndsWith([Name], 'th')" },
