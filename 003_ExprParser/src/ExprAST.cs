@@ -68,7 +68,7 @@ namespace ExprParser
                     return de ? dateParam.Value.ToString("#yyyy-MM-dd HH:mm:ss#", inv) : dateParam.Value.ToString("\\'dd.MM.yyyy HH:mm:ss\\'\\d", inv);
                 case ExprASTOps.tautology: return word("True", de);
                 case ExprASTOps.ANDExpr: return operand(d1, de, false) + " " + word("And", de) + " " + operand(d2, de, false);
-                case ExprASTOps.ORExpr: return d1.write(de) + " " + word("Or", de) + " " + d2.write(de);
+                case ExprASTOps.ORExpr: return binary(word("Or", de), de);
                 case ExprASTOps.NotExpr: return word("Not", de) + " " + operand(d1, de, true);
                 case ExprASTOps.isNull: return d1.write(de) + " " + word("Is Null", de);
                 case ExprASTOps.isNotNull: return d1.write(de) + " " + word("Is Not Null", de);
