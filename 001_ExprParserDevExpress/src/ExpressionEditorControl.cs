@@ -66,6 +66,7 @@ namespace ExprParserDevExpress {
                 }
                 condition = resVal;
             }
+            form.Dispose();
 
             WindowsFormsSettings.FilterCriteriaDisplayStyle = savedDisplayStyle;
 
