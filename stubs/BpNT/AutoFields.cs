@@ -1,5 +1,5 @@
 // Stand-in for the BpNT record API of the host program, written from the calls of
-// 002_ExprParserSyledor/src/ExprParserEvaluate.cs: one record, read field by field.
+// ExprParserSyledor/ExprParserEvaluate.cs: one record, read field by field.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

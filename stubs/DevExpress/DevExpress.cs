@@ -1,4 +1,4 @@
-// Plain stand-in for the DevExpress WinForms members that 001_ExprParserDevExpress uses; the real
+// Plain stand-in for the DevExpress WinForms members that ExprParserDevExpress uses; the real
 // libraries are not served here. The filter editor has a text view, where the criteria text is edited,
 // and a visual view with one button per column that opens the column's clause operator menu.
 using System;

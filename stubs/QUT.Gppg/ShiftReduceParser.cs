@@ -1,5 +1,5 @@
 // Stand-in for the QUT.Gppg parser runtime (the served package does not restore for net48).
-// Written from the calls of 003_ExprParser/src/exprParser.cs: a table-driven shift-reduce driver.
+// Written from the calls of ExprParser/exprParser.cs: a table-driven shift-reduce driver.
 using System.Collections.Generic;
 
 namespace QUT.Gppg
