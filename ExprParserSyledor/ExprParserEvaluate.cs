@@ -74,15 +74,15 @@ namespace ExprParserSyledor
 							// The field's runtime type is only known at run time, so the dynamic
 							// binder picks the operator. Comparing against an incompatible type
 							// can throw a RuntimeBinderException.
-							return od == (dynamic)ast.d2.intParam;
+							return od == ast.d2.intParam;
 						case ExprASTOps.FloatValue:
-							return od == (dynamic)ast.d2.doubleParam;
+							return od == ast.d2.doubleParam;
 						case ExprASTOps.StringValue:
-							return od == (dynamic)ast.d2.strParam;
+							return od == ast.d2.strParam;
 						case ExprASTOps.DateValue:
 						// A date or date-time operand is compared against dateParam.
 						case ExprASTOps.DateTimeValue:
-							return od == (dynamic)ast.d2.dateParam;
+							return od == ast.d2.dateParam;
 						default:
 							throw new InvalidDataException();
 					}
@@ -102,14 +102,14 @@ namespace ExprParserSyledor
 							{
 								return oob != (ast.d2.intParam != 0);
 							}
-							return od1 != (dynamic)ast.d2.intParam;
+							return od1 != ast.d2.intParam;
 						case ExprASTOps.FloatValue:
-							return od1 != (dynamic)ast.d2.doubleParam;
+							return od1 != ast.d2.doubleParam;
 						case ExprASTOps.StringValue:
-							return od1 != (dynamic)ast.d2.strParam;
+							return od1 != ast.d2.strParam;
 						case ExprASTOps.DateValue:
 						case ExprASTOps.DateTimeValue:
-							return od1 != (dynamic)ast.d2.dateParam;
+							return od1 != ast.d2.dateParam;
 						default:
 							throw new InvalidDataException();
 					}
@@ -123,14 +123,14 @@ namespace ExprParserSyledor
 					switch (ast.d2.op)
 					{
 						case ExprASTOps.IntValue:
-							return data[ast.d1.strParam].AsVariant > (dynamic)ast.d2.intParam;
+							return data[ast.d1.strParam].AsVariant > ast.d2.intParam;
 						case ExprASTOps.FloatValue:
-							return data[ast.d1.strParam].AsVariant > (dynamic)ast.d2.doubleParam;
+							return data[ast.d1.strParam].AsVariant > ast.d2.doubleParam;
 						case ExprASTOps.StringValue:
-							return data[ast.d1.strParam].AsVariant > (dynamic)ast.d2.strParam;
+							return data[ast.d1.strParam].AsVariant > ast.d2.strParam;
 						case ExprASTOps.DateValue:
 						case ExprASTOps.DateTimeValue:
-							return data[ast.d1.strParam].AsVariant > (dynamic)ast.d2.dateParam;
+							return data[ast.d1.strParam].AsVariant > ast.d2.dateParam;
 						default:
 							throw new InvalidDataException();
 					}
@@ -142,14 +142,14 @@ namespace ExprParserSyledor
 					switch (ast.d2.op)
 					{
 						case ExprASTOps.IntValue:
-							return data[ast.d1.strParam].AsVariant < (dynamic)ast.d2.intParam;
+							return data[ast.d1.strParam].AsVariant < ast.d2.intParam;
 						case ExprASTOps.FloatValue:
-							return data[ast.d1.strParam].AsVariant < (dynamic)ast.d2.doubleParam;
+							return data[ast.d1.strParam].AsVariant < ast.d2.doubleParam;
 						case ExprASTOps.StringValue:
-							return data[ast.d1.strParam].AsVariant < (dynamic)ast.d2.strParam;
+							return data[ast.d1.strParam].AsVariant < ast.d2.strParam;
 						case ExprASTOps.DateValue:
 						case ExprASTOps.DateTimeValue:
-							return data[ast.d1.strParam].AsVariant < (dynamic)ast.d2.dateParam;
+							return data[ast.d1.strParam].AsVariant < ast.d2.dateParam;
 						default:
 							throw new InvalidDataException();
 					}
@@ -161,14 +161,14 @@ namespace ExprParserSyledor
 					switch (ast.d2.op)
 					{
 						case ExprASTOps.IntValue:
-							return data[ast.d1.strParam].AsVariant >= (dynamic)ast.d2.intParam;
+							return data[ast.d1.strParam].AsVariant >= ast.d2.intParam;
 						case ExprASTOps.FloatValue:
-							return data[ast.d1.strParam].AsVariant >= (dynamic)ast.d2.doubleParam;
+							return data[ast.d1.strParam].AsVariant >= ast.d2.doubleParam;
 						case ExprASTOps.StringValue:
-							return data[ast.d1.strParam].AsVariant >= (dynamic)ast.d2.strParam;
+							return data[ast.d1.strParam].AsVariant >= ast.d2.strParam;
 						case ExprASTOps.DateValue:
 						case ExprASTOps.DateTimeValue:
-							return data[ast.d1.strParam].AsVariant >= (dynamic)ast.d2.dateParam;
+							return data[ast.d1.strParam].AsVariant >= ast.d2.dateParam;
 						default:
 							throw new InvalidDataException();
 					}
@@ -180,14 +180,14 @@ namespace ExprParserSyledor
 					switch (ast.d2.op)
 					{
 						case ExprASTOps.IntValue:
-							return data[ast.d1.strParam].AsVariant <= (dynamic)ast.d2.intParam;
+							return data[ast.d1.strParam].AsVariant <= ast.d2.intParam;
 						case ExprASTOps.FloatValue:
-							return data[ast.d1.strParam].AsVariant <= (dynamic)ast.d2.doubleParam;
+							return data[ast.d1.strParam].AsVariant <= ast.d2.doubleParam;
 						case ExprASTOps.StringValue:
-							return data[ast.d1.strParam].AsVariant <= (dynamic)ast.d2.strParam;
+							return data[ast.d1.strParam].AsVariant <= ast.d2.strParam;
 						case ExprASTOps.DateValue:
 						case ExprASTOps.DateTimeValue:
-							return data[ast.d1.strParam].AsVariant <= (dynamic)ast.d2.dateParam;
+							return data[ast.d1.strParam].AsVariant <= ast.d2.dateParam;
 						default:
 							throw new InvalidDataException();
 					}
